@@ -52,7 +52,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         // has no entry for them.
         if (obj.GetType() != typeof(FrameInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(FrameInfo), obj.GetType());
         var status = obj.status;
-        if((int)status != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32((int)status, writer); }
+        if((int)status != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32((int)status, writer); }
         var input1 = obj.input1;
         if(input1 != null) { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteBytes(input1, writer); }
         var input2 = obj.input2;
@@ -95,7 +95,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     {
         // The field header is written before the switch, so an unlisted value throws only after
         // the header is already in the writer's output.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); switch (value) {
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); switch (value) {
             case IngameResultCode.Success: ProtoWriter.WriteInt32(1, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, value); break;         }
     }
@@ -119,7 +119,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         var frame = obj.frame;
         // A frame of 0 is not written, so a reader cannot tell frame 0 from an absent field. Both
         // read back as the field's initial value.
-        if((int)frame != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32((int)frame, writer); }
+        if((int)frame != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32((int)frame, writer); }
         var state = obj.state;
         if(state != null) { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteBytes(state, writer); }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -212,7 +212,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         // gameId is skipped when null or empty, so both read back as the field's initial value.
         if(gameId != null && gameId != "") { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(gameId, writer); }
         var version = obj.version;
-        if((int)version != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32((int)version, writer); }
+        if((int)version != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32((int)version, writer); }
         ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static LoginRequest Read(LoginRequest obj, ProtoReader reader) {
@@ -245,7 +245,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         // result is written on every call, so a false result still appears on the wire as field 1
         // with value 0.
         var result = obj.result;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(result, writer);
         var cause = obj.cause;
         if(cause != null && cause != "") { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(cause, writer); }
@@ -254,10 +254,10 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         var accessCode = obj.accessCode;
         if(accessCode != null && accessCode != "") { ProtoWriter.WriteFieldHeader(4, WireType.String, writer); ProtoWriter.WriteString(accessCode, writer); }
         var wattingSeconds = obj.wattingSeconds;
-        if((int)wattingSeconds != 0) { ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer); ProtoWriter.WriteInt32((int)wattingSeconds, writer); }
+        if((int)wattingSeconds != 0) { ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt32((int)wattingSeconds, writer); }
         var serverTime = obj.serverTime;
         // serverTime is omitted when 0, so a reader sees 0 either way.
-        if((long)serverTime != default(long)) { ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer); ProtoWriter.WriteInt64((long)serverTime, writer); }
+        if((long)serverTime != default(long)) { ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer); ProtoWriter.WriteInt64((long)serverTime, writer); }
             var machineStatus = obj.machineStatus;
             // machineStatus is written as a length-delimited sub-message. StartSubItem and
             // EndSubItem must stay paired around the nested Write, or the length prefix will not
@@ -322,7 +322,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             // and string fields that are skipped when zero or empty. A status outside the six
             // listed members throws, so status must be set before a MachineStatus is written.
             var status = obj.status; // enum:MachineStatusCode
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch (status)
             {
                 case MachineStatusCode.Matching:  ProtoWriter.WriteInt32(1, writer); break;
@@ -385,7 +385,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(MachineStatusCode value, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); switch (value) {
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); switch (value) {
             case MachineStatusCode.Matching:  ProtoWriter.WriteInt32(1, writer); break;
             case MachineStatusCode.Gameing:   ProtoWriter.WriteInt32(2, writer); break;
             case MachineStatusCode.Idle:      ProtoWriter.WriteInt32(3, writer); break;
@@ -451,7 +451,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             // Pause is written as 1 and Resume as 2. Any other value throws, so status must be set
             // before writing.
             var status = obj.status; // enum:PauseStatusCode
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch (status)
             {
                 case PauseStatusCode.Pause:  ProtoWriter.WriteInt32(1, writer); break;
@@ -490,7 +490,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     {
         if (obj.GetType() != typeof(MessagePauseResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(MessagePauseResponse), obj.GetType());
             var status = obj.status; // enum:PauseStatusCode
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch (status)
             {
                 case PauseStatusCode.Pause:  ProtoWriter.WriteInt32(1, writer); break;
@@ -616,7 +616,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(PauseStatusCode value, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); switch (value) {
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); switch (value) {
             case PauseStatusCode.Pause:  ProtoWriter.WriteInt32(1, writer); break;
             case PauseStatusCode.Resume: ProtoWriter.WriteInt32(2, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, value); break;         }
@@ -644,7 +644,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         var payload = obj.payload;
         if(payload != null && payload != "") { ProtoWriter.WriteFieldHeader(1, WireType.String, writer); ProtoWriter.WriteString(payload, writer); }
         var index = obj.index;
-        if((long)index != default(long)) { ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); ProtoWriter.WriteInt64((long)index, writer); }
+        if((long)index != default(long)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt64((long)index, writer); }
         ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static PingRequest Read(PingRequest obj, ProtoReader reader) {
@@ -675,7 +675,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         var payload = obj.payload;
         if(payload != null && payload != "") { ProtoWriter.WriteFieldHeader(1, WireType.String, writer); ProtoWriter.WriteString(payload, writer); }
         var index = obj.index;
-        if((long)index != default(long)) { ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); ProtoWriter.WriteInt64((long)index, writer); }
+        if((long)index != default(long)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt64((long)index, writer); }
         ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static PingResponse Read(PingResponse obj, ProtoReader reader) {
@@ -826,7 +826,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(SystemResultCode value, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); switch (value) {
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); switch (value) {
             case SystemResultCode.Success:              ProtoWriter.WriteInt32( 1, writer); break;
             case SystemResultCode.ServerError:          ProtoWriter.WriteInt32(-1, writer); break;
             case SystemResultCode.NeedLogin:            ProtoWriter.WriteInt32(-2, writer); break;
@@ -868,7 +868,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             // frame is written without a zero check, so frame 0 is still sent as field 1.
             // MessageFrameStart, by contrast, omits its frame when it is 0.
             var frame = obj.frame;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(frame, writer);
         var state = obj.state;
         if(state != null) { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteBytes(state, writer); }
@@ -909,7 +909,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     /// Deserialize; a mismatch casts the value to the wrong type and throws InvalidCastException. A
     /// key outside 0 to 21 falls through the switch and writes nothing.
     /// </summary>
-    protected internal override void Serialize(int key, object value, ProtoWriter dest) { switch (key) {
+    protected override void Serialize(int key, object value, ProtoWriter dest) { switch (key) {
         case 0: Write((FrameInfo)value, dest); break;
         case 1: Write((IngameResultCode)value, dest); break;
         case 2: Write((MessageFrameStart)value, dest); break;
@@ -939,7 +939,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     /// Read. The four enum types go through the Read...Code wrappers, because value arrives boxed
     /// as object and may be null. A key outside 0 to 21 returns null rather than throwing.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoReader source) { switch (key) {
+    protected override object Deserialize(int key, object value, ProtoReader source) { switch (key) {
         case 0: return Read((FrameInfo)value, source);
         case 1: return ReadIngameResultCode(value, source);
         case 2: return Read((MessageFrameStart)value, source);
