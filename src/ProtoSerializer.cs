@@ -52,7 +52,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         // has no entry for them.
         if (obj.GetType() != typeof(FrameInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(FrameInfo), obj.GetType());
         var status = obj.status;
-        if((int)status != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32((int)status, writer); }
+        if(status != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(status, writer); }
         var input1 = obj.input1;
         if(input1 != null) { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteBytes(input1, writer); }
         var input2 = obj.input2;
@@ -119,7 +119,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         var frame = obj.frame;
         // A frame of 0 is not written, so a reader cannot tell frame 0 from an absent field. Both
         // read back as the field's initial value.
-        if((int)frame != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32((int)frame, writer); }
+        if(frame != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(frame, writer); }
         var state = obj.state;
         if(state != null) { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteBytes(state, writer); }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -212,7 +212,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         // gameId is skipped when null or empty, so both read back as the field's initial value.
         if(gameId != null && gameId != "") { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(gameId, writer); }
         var version = obj.version;
-        if((int)version != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32((int)version, writer); }
+        if(version != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(version, writer); }
         ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static LoginRequest Read(LoginRequest obj, ProtoReader reader) {
@@ -254,10 +254,10 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         var accessCode = obj.accessCode;
         if(accessCode != null && accessCode != "") { ProtoWriter.WriteFieldHeader(4, WireType.String, writer); ProtoWriter.WriteString(accessCode, writer); }
         var wattingSeconds = obj.wattingSeconds;
-        if((int)wattingSeconds != 0) { ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt32((int)wattingSeconds, writer); }
+        if(wattingSeconds != 0) { ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt32(wattingSeconds, writer); }
         var serverTime = obj.serverTime;
         // serverTime is omitted when 0, so a reader sees 0 either way.
-        if((long)serverTime != default(long)) { ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer); ProtoWriter.WriteInt64((long)serverTime, writer); }
+        if(serverTime != default(long)) { ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer); ProtoWriter.WriteInt64(serverTime, writer); }
             var machineStatus = obj.machineStatus;
             // machineStatus is written as a length-delimited sub-message. StartSubItem and
             // EndSubItem must stay paired around the nested Write, or the length prefix will not
@@ -644,7 +644,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         var payload = obj.payload;
         if(payload != null && payload != "") { ProtoWriter.WriteFieldHeader(1, WireType.String, writer); ProtoWriter.WriteString(payload, writer); }
         var index = obj.index;
-        if((long)index != default(long)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt64((long)index, writer); }
+        if(index != default(long)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt64(index, writer); }
         ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static PingRequest Read(PingRequest obj, ProtoReader reader) {
@@ -675,7 +675,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         var payload = obj.payload;
         if(payload != null && payload != "") { ProtoWriter.WriteFieldHeader(1, WireType.String, writer); ProtoWriter.WriteString(payload, writer); }
         var index = obj.index;
-        if((long)index != default(long)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt64((long)index, writer); }
+        if(index != default(long)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt64(index, writer); }
         ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static PingResponse Read(PingResponse obj, ProtoReader reader) {
