@@ -71,7 +71,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     // with the reader before its fields are filled, which keeps protobuf-net's
                     // reference tracking in step with the object being built.
                     if(obj == null) { obj = new FrameInfo(); ProtoReader.NoteObject(obj, reader); } // status:int32
-                    int status = reader.ReadInt32(); obj.status = status; break;
+                    obj.status = reader.ReadInt32(); break;
                 case 2:
                     if(obj == null) { obj = new FrameInfo(); ProtoReader.NoteObject(obj, reader); } // input1:bytes
                     // AppendBytes concatenates onto any bytes already in obj.input1. A repeated
@@ -134,7 +134,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     if(obj == null) { obj = new MessageFrameStart(); ProtoReader.NoteObject(obj, reader); } // frame:int32
-                    int frame = reader.ReadInt32(); obj.frame = frame; break;
+                    obj.frame = reader.ReadInt32(); break;
                 case 2:
                     if(obj == null) { obj = new MessageFrameStart(); ProtoReader.NoteObject(obj, reader); } // state:bytes
                     // As with FrameInfo, state bytes are appended to any existing array, so reuse
@@ -230,7 +230,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     string gameId = reader.ReadString(); if (gameId != null) obj.gameId = gameId; break;
                 case 3:
                     if(obj == null) { obj = new LoginRequest(); ProtoReader.NoteObject(obj, reader); } // version:int32
-                    int version = reader.ReadInt32(); obj.version = version; break;
+                    obj.version = reader.ReadInt32(); break;
                 default:
                     if(obj == null) { obj = new LoginRequest(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
@@ -244,9 +244,8 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         if (obj.GetType() != typeof(LoginResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(LoginResponse), obj.GetType());
         // result is written on every call, so a false result still appears on the wire as field 1
         // with value 0.
-        var result = obj.result;
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            ProtoWriter.WriteBoolean(result, writer);
+            ProtoWriter.WriteBoolean(obj.result, writer);
         var cause = obj.cause;
         if(cause != null && cause != "") { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(cause, writer); }
         var playerId = obj.playerId;
@@ -279,7 +278,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     if(obj == null) { obj = new LoginResponse(); ProtoReader.NoteObject(obj, reader); } // result:bool
-                    bool result = reader.ReadBoolean(); obj.result = result; break;
+                    obj.result = reader.ReadBoolean(); break;
                 case 2:
                     if(obj == null) { obj = new LoginResponse(); ProtoReader.NoteObject(obj, reader); } // cause:string
                     string cause = reader.ReadString(); if (cause != null) obj.cause = cause; break;
@@ -291,18 +290,17 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     string accessCode = reader.ReadString(); if (accessCode != null) obj.accessCode = accessCode; break;
                 case 5:
                     if(obj == null) { obj = new LoginResponse(); ProtoReader.NoteObject(obj, reader); } // wattingSeconds:int32
-                    int wattingSeconds = reader.ReadInt32(); obj.wattingSeconds = wattingSeconds; break;
+                    obj.wattingSeconds = reader.ReadInt32(); break;
                 case 6:
                     if(obj == null) { obj = new LoginResponse(); ProtoReader.NoteObject(obj, reader); } // serverTime:int64
-                    long serverTime = reader.ReadInt64(); obj.serverTime = serverTime; break;
+                    obj.serverTime = reader.ReadInt64(); break;
                 case 7:
                     if(obj == null) { obj = new LoginResponse(); ProtoReader.NoteObject(obj, reader); } // machineStatus:MachineStatus
                     // The existing nested object is passed in, so a repeated field 7 merges into
                     // the same MachineStatus instead of replacing it.
-                    var current = obj.machineStatus;
                     // The token from StartSubItem limits the nested Read to the sub-message's
                     // bytes. EndSubItem must follow even when the nested read consumed nothing.
-                    var token = ProtoReader.StartSubItem(reader); var machineStatus = Read(current, reader); ProtoReader.EndSubItem(token, reader);
+                    var token = ProtoReader.StartSubItem(reader); var machineStatus = Read(obj.machineStatus, reader); ProtoReader.EndSubItem(token, reader);
                     if (machineStatus != null) obj.machineStatus = machineStatus; break;
                 case 8:
                     if(obj == null) { obj = new LoginResponse(); ProtoReader.NoteObject(obj, reader); } // reconnectToken:string
@@ -432,10 +430,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     if(obj == null) { obj = new MessageMachineStatusChanged(); ProtoReader.NoteObject(obj, reader); } // status:MachineStatus
-                    var current = obj.status;
                     // The nested Read receives the current status object, so repeated fields merge
                     // into one MachineStatus.
-                    var token = ProtoReader.StartSubItem(reader); var status = Read(current, reader); ProtoReader.EndSubItem(token, reader);
+                    var token = ProtoReader.StartSubItem(reader); var status = Read(obj.status, reader); ProtoReader.EndSubItem(token, reader);
                     if (status != null) obj.status = status; break;
                 default:
                     if(obj == null) { obj = new MessageMachineStatusChanged(); ProtoReader.NoteObject(obj, reader); }
@@ -532,13 +529,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                 case 2:
                     if(obj == null) { obj = new MessagePauseResponse(); ProtoReader.NoteObject(obj, reader); } // player:PlayerInfo
                     // The existing player is passed to Read, so a repeated field 2 merges into it.
-                    var currentPlayer = obj.player;
-                    var playerToken = ProtoReader.StartSubItem(reader); var player = Read(currentPlayer, reader); ProtoReader.EndSubItem(playerToken, reader);
+                    var playerToken = ProtoReader.StartSubItem(reader); var player = Read(obj.player, reader); ProtoReader.EndSubItem(playerToken, reader);
                     if (player != null) obj.player = player; break;
                 case 3:
                     if(obj == null) { obj = new MessagePauseResponse(); ProtoReader.NoteObject(obj, reader); } // machineStatus:MachineStatus
-                    var currentStatus = obj.machineStatus;
-                    var statusToken = ProtoReader.StartSubItem(reader); var machineStatus = Read(currentStatus, reader); ProtoReader.EndSubItem(statusToken, reader);
+                    var statusToken = ProtoReader.StartSubItem(reader); var machineStatus = Read(obj.machineStatus, reader); ProtoReader.EndSubItem(statusToken, reader);
                     if (machineStatus != null) obj.machineStatus = machineStatus; break;
                 default:
                     if(obj == null) { obj = new MessagePauseResponse(); ProtoReader.NoteObject(obj, reader); }
@@ -594,13 +589,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     if(obj == null) { obj = new MessageResumeResponse(); ProtoReader.NoteObject(obj, reader); } // player:PlayerInfo
-                    var currentPlayer = obj.player;
-                    var playerToken = ProtoReader.StartSubItem(reader); var player = Read(currentPlayer, reader); ProtoReader.EndSubItem(playerToken, reader);
+                    var playerToken = ProtoReader.StartSubItem(reader); var player = Read(obj.player, reader); ProtoReader.EndSubItem(playerToken, reader);
                     if (player != null) obj.player = player; break;
                 case 2:
                     if(obj == null) { obj = new MessageResumeResponse(); ProtoReader.NoteObject(obj, reader); } // machineStatus:MachineStatus
-                    var currentStatus = obj.machineStatus;
-                    var statusToken = ProtoReader.StartSubItem(reader); var machineStatus = Read(currentStatus, reader); ProtoReader.EndSubItem(statusToken, reader);
+                    var statusToken = ProtoReader.StartSubItem(reader); var machineStatus = Read(obj.machineStatus, reader); ProtoReader.EndSubItem(statusToken, reader);
                     if (machineStatus != null) obj.machineStatus = machineStatus; break;
                 default:
                     if(obj == null) { obj = new MessageResumeResponse(); ProtoReader.NoteObject(obj, reader); }
@@ -657,7 +650,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     string payload = reader.ReadString(); if (payload != null) obj.payload = payload; break;
                 case 2:
                     if(obj == null) { obj = new PingRequest(); ProtoReader.NoteObject(obj, reader); } // index:int64
-                    long index = reader.ReadInt64(); obj.index = index; break;
+                    obj.index = reader.ReadInt64(); break;
                 default:
                     if(obj == null) { obj = new PingRequest(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
@@ -688,7 +681,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     string payload = reader.ReadString(); if (payload != null) obj.payload = payload; break;
                 case 2:
                     if(obj == null) { obj = new PingResponse(); ProtoReader.NoteObject(obj, reader); } // index:int64
-                    long index = reader.ReadInt64(); obj.index = index; break;
+                    obj.index = reader.ReadInt64(); break;
                 default:
                     if(obj == null) { obj = new PingResponse(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
@@ -761,13 +754,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     if(obj == null) { obj = new PlayerJoinResponse(); ProtoReader.NoteObject(obj, reader); } // player:PlayerInfo
-                    var currentPlayer = obj.player;
-                    var playerToken = ProtoReader.StartSubItem(reader); var player = Read(currentPlayer, reader); ProtoReader.EndSubItem(playerToken, reader);
+                    var playerToken = ProtoReader.StartSubItem(reader); var player = Read(obj.player, reader); ProtoReader.EndSubItem(playerToken, reader);
                     if (player != null) obj.player = player; break;
                 case 2:
                     if(obj == null) { obj = new PlayerJoinResponse(); ProtoReader.NoteObject(obj, reader); } // machineStatus:MachineStatus
-                    var currentStatus = obj.machineStatus;
-                    var statusToken = ProtoReader.StartSubItem(reader); var machineStatus = Read(currentStatus, reader); ProtoReader.EndSubItem(statusToken, reader);
+                    var statusToken = ProtoReader.StartSubItem(reader); var machineStatus = Read(obj.machineStatus, reader); ProtoReader.EndSubItem(statusToken, reader);
                     if (machineStatus != null) obj.machineStatus = machineStatus; break;
                 default:
                     if(obj == null) { obj = new PlayerJoinResponse(); ProtoReader.NoteObject(obj, reader); }
@@ -804,13 +795,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     if(obj == null) { obj = new PlayerLeaveResponse(); ProtoReader.NoteObject(obj, reader); } // player:PlayerInfo
-                    var currentPlayer = obj.player;
-                    var playerToken = ProtoReader.StartSubItem(reader); var player = Read(currentPlayer, reader); ProtoReader.EndSubItem(playerToken, reader);
+                    var playerToken = ProtoReader.StartSubItem(reader); var player = Read(obj.player, reader); ProtoReader.EndSubItem(playerToken, reader);
                     if (player != null) obj.player = player; break;
                 case 2:
                     if(obj == null) { obj = new PlayerLeaveResponse(); ProtoReader.NoteObject(obj, reader); } // machineStatus:MachineStatus
-                    var currentStatus = obj.machineStatus;
-                    var statusToken = ProtoReader.StartSubItem(reader); var machineStatus = Read(currentStatus, reader); ProtoReader.EndSubItem(statusToken, reader);
+                    var statusToken = ProtoReader.StartSubItem(reader); var machineStatus = Read(obj.machineStatus, reader); ProtoReader.EndSubItem(statusToken, reader);
                     if (machineStatus != null) obj.machineStatus = machineStatus; break;
                 default:
                     if(obj == null) { obj = new PlayerLeaveResponse(); ProtoReader.NoteObject(obj, reader); }
@@ -867,9 +856,8 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         if (obj.GetType() != typeof(UploadGameState)) TypeModel.ThrowUnexpectedSubtype(typeof(UploadGameState), obj.GetType());
             // frame is written without a zero check, so frame 0 is still sent as field 1.
             // MessageFrameStart, by contrast, omits its frame when it is 0.
-            var frame = obj.frame;
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(frame, writer);
+            ProtoWriter.WriteInt32(obj.frame, writer);
         var state = obj.state;
         if(state != null) { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteBytes(state, writer); }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -881,7 +869,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     if(obj == null) { obj = new UploadGameState(); ProtoReader.NoteObject(obj, reader); } // frame:int32
-                    int frame = reader.ReadInt32(); obj.frame = frame; break;
+                    obj.frame = reader.ReadInt32(); break;
                 case 2:
                     if(obj == null) { obj = new UploadGameState(); ProtoReader.NoteObject(obj, reader); } // state:bytes
                     // AppendBytes extends any existing state array. If field 2 appears twice with
