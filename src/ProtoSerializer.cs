@@ -87,7 +87,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     // dropped, so they survive a read and write round trip.
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new FrameInfo(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -144,7 +144,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new MessageFrameStart(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new MessageFrameStart(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -171,7 +171,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new MessageInput(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new MessageInput(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -196,7 +196,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new IdleCheckRequest(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj);
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new IdleCheckRequest(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -235,7 +235,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new LoginRequest(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new LoginRequest(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -309,7 +309,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new LoginResponse(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new LoginResponse(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -370,7 +370,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new MachineStatus(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new MachineStatus(); ProtoReader.NoteObject(obj, reader); }
         // Returns a non-null object even for an empty payload. Callers such as the LoginResponse
         // reader still test for null before assigning.
@@ -438,7 +438,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new MessageMachineStatusChanged(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new MessageMachineStatusChanged(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -479,7 +479,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new MessagePauseRequest(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new MessagePauseRequest(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -539,7 +539,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new MessagePauseResponse(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new MessagePauseResponse(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -559,7 +559,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new MessageResumeRequest(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj);
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new MessageResumeRequest(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -599,7 +599,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new MessageResumeResponse(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new MessageResumeResponse(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -655,7 +655,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new PingRequest(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new PingRequest(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -686,7 +686,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new PingResponse(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new PingResponse(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -724,7 +724,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new PlayerInfo(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new PlayerInfo(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -764,7 +764,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new PlayerJoinResponse(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new PlayerJoinResponse(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -805,7 +805,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new PlayerLeaveResponse(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new PlayerLeaveResponse(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
@@ -879,7 +879,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
                     if(obj == null) { obj = new UploadGameState(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj); break;
             }
-        // this ensures the thing is always present -- return only intialize check
+        // A message with no fields still yields a new object.
         if(obj == null) { obj = new UploadGameState(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
